@@ -1,0 +1,6 @@
+namespace App
+{
+    internal class ab
+    {
+    }
+}

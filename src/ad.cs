@@ -1,0 +1,11 @@
+namespace App
+{
+    internal enum ad
+    {
+        a,
+        b,
+        c,
+        d,
+        e
+    }
+}

@@ -1,0 +1,7 @@
+namespace App
+{
+    internal class b
+    {
+        public string ve;
+    }
+}
