@@ -29,7 +29,7 @@ namespace App
             for ( int i = 0; i < match.Length; i++ )
             {
                 FieldInfo fi = match[ i ];
-                if ( fi.GetType( ).Equals( value.GetType( ) ) )
+                if ( fi.FieldType.Equals( value.GetType( ) ) )
                     return fi;
             }
 
@@ -104,7 +104,7 @@ namespace App
             for ( int i = 0; i < match.Length; i++ )
             {
                 PropertyInfo f = match[ i ];
-                if ( f.GetType( ).Equals( returnType ) == false )
+                if ( f.PropertyType.Equals( returnType ) == false )
                     continue;
 
                 var idx = f.GetIndexParameters( );
