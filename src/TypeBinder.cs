@@ -29,7 +29,7 @@ namespace App
             for ( int i = 0; i < match.Length; i++ )
             {
                 FieldInfo fi = match[ i ];
-                if ( fi.FieldType.Equals( value.GetType( ) ) )
+                if ( value == null ? TypeBinder.CannotBeNull( fi.FieldType ) == false : fi.FieldType.Equals( value.GetType( ) ) )
                     return fi;
             }
 
@@ -43,10 +43,12 @@ namespace App
             {
                 MethodBase f = match[ i ];
                 if ( 
-                    ( hasGenericArguments == true && f.IsGenericMethodDefinition == false )
+                    ( hasGenericArguments == true && ( f.IsGenericMethodDefinition == false || f.GetGenericArguments( ).Length != this.genericArguments.Length ) )
                     || ( this.hasGenericArguments == false && f.IsGenericMethodDefinition == true )
                     ) 
                     continue;
+                if ( hasGenericArguments )
+                    f = ( (MethodInfo) f ).MakeGenericMethod( genericArguments );
 
                 if ( MethodHasSameParamTypes( f.GetParameters( ), args ) )
                     return f;
@@ -122,7 +124,7 @@ namespace App
                 return false;
 
             for( int i = 0; i < parameters.Length; i++ )
-                if( parameters[i].ParameterType.Equals( args[i].GetType() ) == false)
+                if( args[ i ] == null ? TypeBinder.CannotBeNull( parameters[ i ].ParameterType ) : parameters[i].ParameterType.Equals( args[i].GetType() ) == false)
                     return false;
 
             return true;
@@ -138,6 +140,11 @@ namespace App
                     return false;
 
             return true;
+        }
+
+        private static bool CannotBeNull( Type t )
+        {
+            return t.IsValueType && Nullable.GetUnderlyingType( t ) == null;
         }
     }
 }

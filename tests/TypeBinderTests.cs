@@ -45,6 +45,8 @@ namespace App
             object max = typeof( Math ).InvokeMember( "Max", BindingFlags.InvokeMethod | Statics, new TypeBinder( null ), null, new object[] { 2L, 7L } );
 
             Assert.Equal( 7L, max );
+            Assert.Equal( "a", typeof( string ).InvokeMember( "Concat", BindingFlags.InvokeMethod | Statics, new TypeBinder( null ), null, new object[] { null, "a" } ) );
+            Assert.Equal( new[] { 3, 3 }, typeof( Enumerable ).InvokeMember( "Repeat", BindingFlags.InvokeMethod | Statics, new TypeBinder( null, new[] { typeof( int ) } ), null, new object[] { 3, 2 } ) );
         }
 
         [Fact]
@@ -64,6 +66,9 @@ namespace App
             typeof( Derived ).InvokeMember( "f", BindingFlags.SetField | BindingFlags.Public | BindingFlags.Instance, new TypeBinder( null ), target, new object[] { 5 } );
 
             Assert.Equal( 5, ( (Base) target ).f );
+            Assert.Null( target.f );
+            target.f = "x";
+            typeof( Derived ).InvokeMember( "f", BindingFlags.SetField | BindingFlags.Public | BindingFlags.Instance, new TypeBinder( null ), target, new object[] { null } );
             Assert.Null( target.f );
         }
 
