@@ -10,11 +10,10 @@ namespace App
         {
             AppDomain.CurrentDomain.AssemblyResolve += delegate( object sender, ResolveEventArgs args )
             {
-                Assembly innerAsm = typeof( e ).Assembly,
-                    byPassAsm;
+                Assembly asm = typeof( e ).Assembly;
 
-                if ( args.Name == ( byPassAsm = innerAsm ).FullName )
-                    return byPassAsm;
+                if ( args.Name == asm.FullName )
+                    return asm;
 
                 return null;
             };
